@@ -35,9 +35,9 @@ for (int i = 1; i <= 10; i++)
 {
     GameObject model = emitter.player[i - 1] = GameObject.Prefab("Player_" + i.ToString("00"));
     model.AddComponent<Animation>();
-    model.AddComponent<Renderer>().materials = new Material[7];
+    Material[] materials = model.AddComponent<Renderer>().materials = new Material[7];
     for (int slot = 0; slot < 7; slot++)
-        model.GetComponent<Renderer>().materials[slot] = new Material { name = "Material_" + slot };
+        materials[slot] = new Material { name = "Material_" + slot };
     Player_Texture texture = model.AddComponent<Player_Texture>();
     foreach (var field in typeof(Player_Texture).GetFields())
         field.SetValue(texture, new Texture { name = field.Name });

@@ -55,7 +55,7 @@ namespace UnityEngine
             float reach = radius + suspensionDistance;
             bool grounded = false;
             Ray ray = new Ray(transform.position, transform.up * -1);
-            foreach (Collider ground in GameObject.all.Where(g => g.live).SelectMany(g => g.components).OfType<Collider>())
+            foreach (Collider ground in GameObject.scene.SelectMany(g => g.components).OfType<Collider>())
                 if (!(ground is WheelCollider) && ground.Raycast(ray, out RaycastHit groundHit, reach))
                 {
                     reach = (groundHit.point - ray.origin).magnitude;

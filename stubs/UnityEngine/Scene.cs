@@ -64,7 +64,10 @@ namespace UnityEngine
             }
         }
 
-        public static GameObject Find(string name) => all.FirstOrDefault(g => g.name == name && g.live);
+        /// <summary>The live objects, in the order they were made.</summary>
+        internal static IEnumerable<GameObject> scene => all.Where(g => g.live);
+
+        public static GameObject Find(string name) => scene.FirstOrDefault(g => g.name == name);
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -220,7 +223,7 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static int frames;
 
-        static double now => frames * 0.02;
+        static double now => frames * (double)Time.deltaTime;
 
         /// <summary>Empties the scene and the input, for a new run.</summary>
         public static void Clear()
@@ -245,7 +248,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frames++;
-            List<MonoBehaviour> scripts = GameObject.all.Where(g => g.live).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            List<MonoBehaviour> scripts = GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour script in scripts)
                 if (!script.started && script.gameObject.live)
                 {
