@@ -288,11 +288,11 @@ public class Player_Handle : MonoBehaviour
         if ((Controller.canPlay == ON) && !crashed)
         {
             // Plays the wheelie for 4 seconds, then returns to accelerating unless play stopped, a
-            // crash happened or a look is running.
+            // crash happened, a look is running or NotAccelerate ended the wheelie.
             player_Object.animation.CrossFade("Player_01_Wheelie");
             wheelie = true;
             yield return new WaitForSeconds(4);
-            if ((Controller.canPlay == ON) && !crashed && !looking)
+            if ((Controller.canPlay == ON) && !crashed && !looking && wheelie)
                 player_Object.animation.CrossFade("Player_01_Accelerate");
         }
     }
