@@ -63,10 +63,9 @@ public class Challenger : MonoBehaviour
 
     public virtual void Update()
     {
-        bool ON = true;
         // Movement runs every frame, even when play is stopped.
         transform.Translate((Vector3.forward * challenger_speed) * acceleration * Time.deltaTime);
-        if (Controller.canPlay == ON)
+        if (Controller.canPlay)
         {
             // Speed bands of 4–6, 6–8, 8–10 and 10–speed_top each use their own acceleration rate.
             if (!(challenger_speed < 4) && !(challenger_speed >= 6))

@@ -171,10 +171,9 @@ public class Player_Handle : MonoBehaviour
 
     public virtual void Update()
     {
-        bool ON = true;
         if (!(crashed))
             transform.Translate((Vector3.forward * speed) * acceleration * Time.deltaTime);
-        if ((crashed == ON))
+        if (crashed)
             transform.Translate(Vector3.forward * 0.2f * Time.deltaTime);
         // Engine pitch follows speed times acceleration between 4 and 8, is capped at the 8 value
         // above that, and is 0.6 below 4.
@@ -185,7 +184,7 @@ public class Player_Handle : MonoBehaviour
         if (!(speed >= 4))
             ((AudioSource)GetComponent(typeof(AudioSource))).pitch = 0.6f;
         // Speed rises only during play, through the same four bands as the challenger.
-        if ((Controller.canPlay == ON))
+        if (Controller.canPlay)
         {
             if (!(speed < 4) && !(speed >= 6))
                 speed += acceleration_01 * Time.deltaTime;
@@ -195,7 +194,7 @@ public class Player_Handle : MonoBehaviour
                 speed += acceleration_03 * Time.deltaTime;
             if (!(speed < 10) && !(speed >= speed_top))
                 speed += acceleration_04 * Time.deltaTime;
-            if (!crashed && Controller.canPlay == ON)
+            if (!crashed && Controller.canPlay)
             {
                 // Tilt steers: the device's y tilt moves x at 15 units per second per unit of
                 // tilt.
@@ -260,8 +259,7 @@ public class Player_Handle : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Score()
     {
-        bool ON = true;
-        if ((Controller.canPlay == ON) && !crashed)
+        if (Controller.canPlay && !crashed)
         {
             audio.PlayOneShot(audio_score);
             Instantiate(score_medium);
@@ -272,8 +270,7 @@ public class Player_Handle : MonoBehaviour
 
     public virtual IEnumerator Surpass()
     {
-        bool ON = true;
-        if ((Controller.canPlay == ON) && !crashed)
+        if (Controller.canPlay && !crashed)
         {
             audio.PlayOneShot(audio_surpass);
             Instantiate(score_medium);
@@ -284,23 +281,21 @@ public class Player_Handle : MonoBehaviour
 
     public virtual IEnumerator Accelerate()
     {
-        bool ON = true;
-        if ((Controller.canPlay == ON) && !crashed)
+        if (Controller.canPlay && !crashed)
         {
             // Plays the wheelie for 4 seconds, then returns to accelerating unless play stopped, a
             // crash happened, a look is running or NotAccelerate ended the wheelie.
             player_Object.animation.CrossFade("Player_01_Wheelie");
             wheelie = true;
             yield return new WaitForSeconds(4);
-            if ((Controller.canPlay == ON) && !crashed && !looking && wheelie)
+            if (Controller.canPlay && !crashed && !looking && wheelie)
                 player_Object.animation.CrossFade("Player_01_Accelerate");
         }
     }
 
     public virtual void NotAccelerate()
     {
-        bool ON = true;
-        if ((Controller.canPlay == ON) && !crashed)
+        if (Controller.canPlay && !crashed)
         {
             wheelie = false;
             player_Object.animation.CrossFade("Player_01_Run");
@@ -313,26 +308,24 @@ public class Player_Handle : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Look()
     {
-        bool ON = true;
-        if ((Controller.canPlay == ON) && !crashed)
+        if (Controller.canPlay && !crashed)
         {
             looking = true;
             yield return new WaitForSeconds(1);
-            if ((Controller.canPlay == ON) && !crashed)
+            if (Controller.canPlay && !crashed)
                 player_Object.animation.CrossFade("Player_01_Look", 0.2f);
             yield return new WaitForSeconds(1);
             looking = false;
-            if ((Controller.canPlay == ON) && !crashed)
+            if (Controller.canPlay && !crashed)
                 player_Object.animation.CrossFade("Player_01_Accelerate", 0.2f);
         }
     }
 
     public virtual IEnumerator Crash()
     {
-        bool ON = true;
         // The canPlay check means only the first crash takes effect, since the crash itself clears
         // canPlay.
-        if ((Controller.canPlay == ON))
+        if (Controller.canPlay)
         {
             GameObject effectObject = (GameObject)Instantiate(effect_crash);
             effectObject.transform.position = transform.position;
