@@ -198,8 +198,8 @@ public class Player_Handle : MonoBehaviour
             {
                 // Tilt steers: the device's y tilt moves x at 15 units per second per unit of
                 // tilt.
-                float xPostion = transform.position.x + (-Input.acceleration.y * Time.deltaTime) * 15;
-                transform.position = Vector3.Scale(transform.position, new Vector3(0, 1, 1)) + new Vector3(xPostion, 0, 0);
+                float xPosition = transform.position.x + (-Input.acceleration.y * Time.deltaTime) * 15;
+                transform.position = Vector3.Scale(transform.position, new Vector3(0, 1, 1)) + new Vector3(xPosition, 0, 0);
                 // The lean angle eases toward the tilt at 5 per second, up to 90 degrees at full
                 // tilt.
                 float zRotation = Input.acceleration.y * 90;
