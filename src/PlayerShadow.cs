@@ -10,9 +10,9 @@ public class PlayerShadow : MonoBehaviour
 
 public virtual void Update()
 {
-    transform.eulerAngles = Vector3.Scale(transform.eulerAngles, new Vector3(0, 1, 1)) + new Vector3(0, 0, 0) * 0;
-    transform.eulerAngles = Vector3.Scale(transform.eulerAngles, new Vector3(1, 0, 1)) + new Vector3(0, 0, 0) * 0;
-    transform.eulerAngles = Vector3.Scale(transform.eulerAngles, new Vector3(1, 1, 0)) + new Vector3(0, 0, 0) * 0;
+    transform.eulerAngles = Vector3.Scale(transform.eulerAngles, new Vector3(0, 1, 1));
+    transform.eulerAngles = Vector3.Scale(transform.eulerAngles, new Vector3(1, 0, 1));
+    transform.eulerAngles = Vector3.Scale(transform.eulerAngles, new Vector3(1, 1, 0));
 }
 
 public virtual void Main()
